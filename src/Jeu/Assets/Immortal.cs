@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class Immortal : MonoBehaviour {
+
+    private bool done = false;
+
+	// Use this for initialization
+	void Start ()
+    {
+        NetworkManager.initConnection();
+
+        DontDestroyOnLoad(this);
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        Debug.Log(UnityEngine.Networking.NetworkServer.connections.Count);
+
+        if (!done)
+        {
+            foreach (var player in UnityEngine.Networking.NetworkServer.connections)
+            {
+                UnityEngine.Networking.NetworkServer.Spawn((GameObject)TemplateManager.getEVA(0));
+
+                done = true;
+
+                break;
+            }
+        }
+           
+    }
+}

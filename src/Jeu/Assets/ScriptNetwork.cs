@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class ScriptNetwork : NetworkBehaviour {
+
+	// Use this for initialization
+	void Start ()
+    {
+        
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        
+    }
+
+    public void test()
+    {
+        var yolo = (GameObject)GameObject.Instantiate(TemplateManager.getEVA(0));
+        NetworkServer.Spawn(yolo);
+    }
+
+}
