@@ -115,7 +115,7 @@ public class Scene
 
         var player = new NetworkClient();
         player.RegisterHandler(PacketCode.Message, Actions.writeMessage);
-        player.Connect("127.0.0.1", 213431);
+        player.Connect("127.0.0.1", 21343);
         Host.Frame();
         Console.WriteLine("6. Player: connections " + NetworkServer.connections.Count + ", ready " + NetworkServer.connections[0].isReady + ", EVAs spawned " + NetworkServer.spawned.Count);
         var request = new RequestMessageBuffer();

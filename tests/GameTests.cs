@@ -123,10 +123,11 @@ public class GameTests
         System.Console.SetOut(log);
         var player = new NetworkClient();
         player.RegisterHandler(PacketCode.Message, Actions.writeMessage);
-        player.Connect("127.0.0.1", 213431);
+        player.Connect("127.0.0.1", 21343);
         Scene.Frames(2);
         Assert.True(NetworkServer.connections[0].isReady);
         Assert.Equal(2, NetworkServer.spawned.Count);
+        Assert.DoesNotContain(TemplateManager.getEVA(0), NetworkServer.spawned);
         var request = new RequestMessageBuffer();
         request.message = "Bonjour";
         player.Send(request.getID(), request);

@@ -88,7 +88,8 @@ namespace UnityEngine.Networking
 
         public static void Listen(int serverPort)
         {
-            port = serverPort;
+            if (serverPort <= 65535)
+                port = serverPort;
         }
 
         public static void SendToAll(short msgType, MessageBase message)

@@ -22,7 +22,7 @@ public class Immortal : MonoBehaviour {
         {
             foreach (var player in UnityEngine.Networking.NetworkServer.connections)
             {
-                UnityEngine.Networking.NetworkServer.Spawn((GameObject)TemplateManager.getEVA(0));
+                UnityEngine.Networking.NetworkServer.Spawn((GameObject)Instantiate(TemplateManager.getEVA(0)));
 
                 done = true;
 

@@ -16,7 +16,7 @@ public abstract class NetworkManager {
 
             NetworkServer.RegisterHandler(PacketCode.RequestMessage, Requests.sendMessage);
 
-            NetworkServer.Listen(213431);
+            NetworkServer.Listen(21343);
 
             GameController.scriptNetwork.SetActive(true);
         }
@@ -27,7 +27,7 @@ public abstract class NetworkManager {
 
             networkClient.RegisterHandler(PacketCode.Message, Actions.writeMessage);
 
-            networkClient.Connect("127.0.0.1", 213431);
+            networkClient.Connect("127.0.0.1", 21343);
         }
     }
 
