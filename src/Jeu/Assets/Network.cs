@@ -43,7 +43,7 @@ public abstract class NetworkManager {
                 NetworkServer.SetClientReady(player);
             }
 
-            GameController.scriptNetwork.GetComponent<ScriptNetwork>().test();
+            GameController.scriptNetwork.GetComponent<ScriptNetwork>().spawnEVA();
         }
         else
         {

@@ -15,10 +15,9 @@ public class ScriptNetwork : NetworkBehaviour {
         
     }
 
-    public void test()
+    public void spawnEVA()
     {
-        var yolo = (GameObject)GameObject.Instantiate(TemplateManager.getEVA(0));
-        NetworkServer.Spawn(yolo);
+        NetworkServer.Spawn((GameObject)GameObject.Instantiate(TemplateManager.getEVA(0)));
     }
 
 }
