@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Networking;
 
 public class Immortal : MonoBehaviour {
 
@@ -16,13 +17,13 @@ public class Immortal : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        Debug.Log(UnityEngine.Networking.NetworkServer.connections.Count);
+        Debug.Log(NetworkServer.connections.Count);
 
         if (!done)
         {
-            foreach (var player in UnityEngine.Networking.NetworkServer.connections)
+            foreach (var player in NetworkServer.connections)
             {
-                UnityEngine.Networking.NetworkServer.Spawn((GameObject)Instantiate(TemplateManager.getEVA(0)));
+                NetworkServer.Spawn((GameObject)Instantiate(TemplateManager.getEVA(0)));
 
                 done = true;
 
