@@ -22,7 +22,7 @@ public static class Vector2Extension {
         }
         else
         {
-            return (6.28318548f - Mathf.Acos(v.normalized.x)) * Mathf.Rad2Deg;
+            return (2 * Mathf.PI - Mathf.Acos(v.normalized.x)) * Mathf.Rad2Deg;
         }
     }
 }
